@@ -165,7 +165,7 @@ namespace BRIMENIX.Task.Office2PDF
                     outputPage_.LoadData(ref poCmd);
                     setupPages_.Add(outputPage_);
 
-                    if (scriptType == Constants.ScriptType.MSOffice)
+                    if (scriptType == Constants.ScriptType.OfficeToPDF)
                     {
                         Logger.LogMsg("Set custom setup page \"MS Office Options\" to be visible in Administration UI", Logger.LogLevel.Info);
 
@@ -176,7 +176,7 @@ namespace BRIMENIX.Task.Office2PDF
                     }
                     else // DWG and DXF Case
                     {
-                        // Any type other than General or MSOffice is handled here as DWG/DXF.
+                        // Any type other than General or OfficeToPDF is handled here as DWG/DXF.
                         Logger.LogMsg("Set custom setup page \"DWG\\DXF Options\" to be visible in Administration UI", Logger.LogLevel.Info);
 
                         DwgDxfOptionsPage_ = new DWGDXFOptions();

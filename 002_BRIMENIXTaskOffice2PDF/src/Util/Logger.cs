@@ -132,6 +132,14 @@ namespace BRIMENIX.Task.Office2PDF.Util
 
 
         /// <summary>
+        /// Logs the text at Info level.
+        /// </summary>
+        public static void LogMsg(string logText)
+        {
+            LogMsg(logText, LogLevel.Info);
+        }
+
+        /// <summary>
         /// The text is used as a format string, so a literal brace in it needs doubling or
         /// string.Format throws before the message is logged.
         /// </summary>

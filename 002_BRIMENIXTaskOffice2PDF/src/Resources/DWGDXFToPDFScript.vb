@@ -1,0 +1,1 @@
+' DWGDXFToPDFScript: placeholder, written by its run issue

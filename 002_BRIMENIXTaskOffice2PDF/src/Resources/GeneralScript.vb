@@ -1,0 +1,1 @@
+' GeneralScript: placeholder, written by its run issue

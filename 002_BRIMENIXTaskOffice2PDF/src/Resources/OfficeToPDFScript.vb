@@ -1,0 +1,1 @@
+' OfficeToPDFScript: placeholder, written by its run issue
