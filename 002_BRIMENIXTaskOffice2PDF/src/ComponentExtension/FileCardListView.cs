@@ -51,23 +51,29 @@ namespace BRIMENIX.Task.Office2PDF.ComponentExtension
             e.Graphics.DrawString(e.SubItem.Text, e.SubItem.Font, new SolidBrush(e.SubItem.ForeColor), e.SubItem.Bounds.Location.X + img.Width+2, e.SubItem.Bounds.Location.Y);
 
             // Without this the per-subitem colours below are ignored and the item style is used.
-            e.Item.UseItemStyleForSubItems = false;
+            if (e.Item.UseItemStyleForSubItems)
+                e.Item.UseItemStyleForSubItems = false;
 
             // Colours are set for columns 0 and 1 only, so every item needs at least two subitems.
-            // They take effect on the next paint, not this one.
-            if (e.Item.Selected)
+            // They take effect on the next paint, not this one. Setting a colour repaints the item,
+            // so they are set only when they change, or painting never ends.
+            Color back = e.Item.Selected ? Color.FromArgb(51, 153, 255) : Color.FromArgb(255, 255, 255);
+            if (e.Item.SubItems[0].BackColor != back || e.Item.SubItems[1].BackColor != back)
             {
-                e.Item.SubItems[0].BackColor = Color.FromArgb(51, 153, 255);
-                e.Item.SubItems[0].ForeColor = Color.FromArgb(255, 255, 255);
-                e.Item.SubItems[1].BackColor = Color.FromArgb(51, 153, 255);
-                e.Item.SubItems[1].ForeColor = Color.FromArgb(255, 255, 255);
-            }
-            else
-            {
-                e.Item.SubItems[0].BackColor = Color.FromArgb(255, 255, 255);
-                e.Item.SubItems[0].ForeColor = Color.FromArgb(0, 0, 0);
-                e.Item.SubItems[1].BackColor = Color.FromArgb(255, 255, 255);
-                e.Item.SubItems[1].ForeColor = Color.FromArgb(0, 0, 0);
+                if (e.Item.Selected)
+                {
+                    e.Item.SubItems[0].BackColor = Color.FromArgb(51, 153, 255);
+                    e.Item.SubItems[0].ForeColor = Color.FromArgb(255, 255, 255);
+                    e.Item.SubItems[1].BackColor = Color.FromArgb(51, 153, 255);
+                    e.Item.SubItems[1].ForeColor = Color.FromArgb(255, 255, 255);
+                }
+                else
+                {
+                    e.Item.SubItems[0].BackColor = Color.FromArgb(255, 255, 255);
+                    e.Item.SubItems[0].ForeColor = Color.FromArgb(0, 0, 0);
+                    e.Item.SubItems[1].BackColor = Color.FromArgb(255, 255, 255);
+                    e.Item.SubItems[1].ForeColor = Color.FromArgb(0, 0, 0);
+                }
             }
 
             base.OnDrawSubItem(e);

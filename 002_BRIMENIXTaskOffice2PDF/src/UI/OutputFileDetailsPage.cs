@@ -129,6 +129,9 @@ namespace BRIMENIX.Task.Office2PDF.UI
                 // A new item replaces the one just added; the ref parameter passes it back to the
                 // caller's loop.
                 VarSortedAlpha = new ToolStripMenuItem();
+                // The variable that closed the group opens the next one.
+                if (!end)
+                    HandleVariable(ref firstCharacter, ref previous_first_char, ref previous_name, ref sort_name, ref VarSortedAlpha, variable, false);
             }
             else
             {

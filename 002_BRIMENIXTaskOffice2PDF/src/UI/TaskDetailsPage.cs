@@ -41,11 +41,6 @@ namespace BRIMENIX.Task.Office2PDF.UI
                 lst_Files.Items.Add(new ListViewItem(new string[] { file.SourceFilePath, file.OutputFilePath ?? "", file.SecOutputFilePath ?? "" }));
         }
 
-        internal ListView.ListViewItemCollection Files
-        {
-            get { return lst_Files.Items; }
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))
