@@ -171,10 +171,11 @@ namespace BRIMENIX.Task.Office2PDF
                 }
             }
 
+            // Both PDF scripts are compiled into the add-in's folder, so that the automation
+            // classes of the programs they drive are found from them.
+            script_path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SWPDFTaskAddIn");
             if (type == Constants.ScriptType.DWGDXFToPDF)
             {
-                script_path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "SWPDFTaskAddIn");
-
                 File.WriteAllBytes(Path.Combine(script_path, "DraftSight.Interop.dsAutomation.dll"), Resources.DraftSight_Interop_dsAutomation);
                 extraScriptAssemblies.Add("DraftSight.Interop.dsAutomation.dll");
             }
@@ -659,13 +660,13 @@ namespace BRIMENIX.Task.Office2PDF
             {"<FileName>",Path.GetFileNameWithoutExtension(fileInfo.FullName)},
             {"<FileRev>", file.CurrentRevision},
             {"<FileVer>", file.CurrentVersion.ToString()},
-            {"<FileState>", file.CurrentState.ToString()}
+            {"<FileState>", file.CurrentState.Name}
             };
 
-            //If the file is located inside a vault folder, parse the folder path.
+            //If the file is located inside a vault folder, parse the folder path below the root.
             //But the folder path must not be the same as [root]
             if (string.Compare(vault_.RootFolderPath, fileInfo.DirectoryName, true) != 0)
-                outputPathDict.Add("<FolderPath>", fileInfo.DirectoryName);
+                outputPathDict.Add("<FolderPath>", fileInfo.DirectoryName.Substring(vault_.RootFolderPath.Length).Trim('\\', '/'));
             else
                 outputPathDict.Add("<FolderPath>", "");
             outputPathDict.Add("<RootFolder>", vault_.RootFolderPath);
@@ -791,7 +792,7 @@ namespace BRIMENIX.Task.Office2PDF
                     Addfile(instance,
                         batchAdd, callback, selItems, file.SecOutputFilename, file.SecOutputFilePath, file.TempSecOutputFilePath, ref fileID, ref folderID);
                     file.SecOutputFileID = fileID;
-                    file.SecOutputFileID = folderID;
+                    file.SecOutputFolderID = folderID;
                 }
             }
             erroritems = null;

@@ -64,7 +64,7 @@ namespace EPDM.Interop.epdm
             newNames.Add(bsNewName);
         }
 
-        /// <summary>Adds the folders, then the files; hands back each added file, checked out until it is checked in.</summary>
+        /// <summary>Adds the folders, then the files (a missing one is reported and left out); hands back each added file, checked out until it is checked in.</summary>
         public void CommitAdd(int lParentWnd, ref EdmFileInfo[] ppoRetFiles, int lEdmAddFlags, IEdmCallback6 poCallback)
         {
             foreach (var folder in folders)
@@ -76,6 +76,12 @@ namespace EPDM.Interop.epdm
             var added = new List<EdmFileInfo>();
             for (int i = 0; i < files.Count; i++)
             {
+                if (!File.Exists(files[i].Key.Replace('\\', '/')))
+                {
+                    if (poCallback != null)
+                        poCallback.SetStatusMessage(0, "Not added, no such file: " + files[i].Key);
+                    continue;
+                }
                 var folder = vault.GetObject(EdmObjectType.EdmObject_Folder, files[i].Value) as EdmFolder;
                 var file = vault.AddFileToFolder(files[i].Key, folder, newNames[i]);
                 added.Add(new EdmFileInfo { mbsPath = file.DiskPath, mlFileID = file.ID, mlFolderID = folder.ID });

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using EPDM.Interop.epdm;
@@ -10,14 +11,7 @@ namespace Office2PDF.Tests
     {
         static EdmTaskInstance RunGeneral(TestVault t, string script, params EdmCmdData[] data)
         {
-            var task = t.Vault.GetTaskProperties();
-            task.SetValEx("Office2PDF_Script_Type", 0);
-            task.SetValEx("Office2PDF_Script", script);
-            t.Vault.SaveTask(task);
-            var run = t.Vault.CreateTaskInstance();
-            var cmd = t.Cmd(EdmCmdType.EdmCmd_TaskRun, run);
-            t.Addin.OnCmd(ref cmd, ref data);
-            return run;
+            return t.Run(new Dictionary<string, object> { { "Office2PDF_Script_Type", 0 }, { "Office2PDF_Script", script } }, data);
         }
 
         [Fact]

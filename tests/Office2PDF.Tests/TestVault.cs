@@ -1,9 +1,13 @@
 using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using BRIMENIX.Task.Office2PDF;
 using EPDM.Interop.epdm;
+
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Office2PDF.Tests
 {
@@ -15,9 +19,14 @@ namespace Office2PDF.Tests
         public readonly EdmCmdMgr CmdMgr = new EdmCmdMgr();
         public EdmAddInInfo Info;
 
-        public TestVault()
+        /// <summary>A new vault defining the given variables.</summary>
+        public TestVault(params string[] variables)
         {
-            Vault = new EdmVault5(Path.Combine(Path.GetTempPath(), "vault-" + Guid.NewGuid()));
+            string root = Path.Combine(Path.GetTempPath(), "vault-" + Guid.NewGuid());
+            Directory.CreateDirectory(root);
+            new XElement("vault", new XAttribute("nextId", 1), new XAttribute("initialState", "Work in Progress"),
+                         variables.Select(v => new XElement("variable", new XAttribute("name", v)))).Save(Path.Combine(root, EdmVault5.DataFileName));
+            Vault = new EdmVault5(root);
             Addin.GetAddInInfo(ref Info, Vault, CmdMgr);
         }
 
@@ -39,9 +48,50 @@ namespace Office2PDF.Tests
             return new EdmCmdData { mlObjectID1 = file.ID, mlObjectID2 = folder.ID, mbsStrData1 = path };
         }
 
+        /// <summary>Gives a file a variable value, as the vault's batch update does.</summary>
+        public void SetVar(EdmCmdData file, string variable, string value)
+        {
+            object name = variable, text = value;
+            var update = (IEdmBatchUpdate2)Vault.CreateUtility(EdmUtility.EdmUtil_BatchUpdate);
+            update.SetVar(file.mlObjectID1, Vault.GetVariable(ref name).ID, ref text, "@");
+            EdmBatchError2[] errors;
+            update.CommitUpdate(out errors, null);
+        }
+
+        /// <summary>Makes the task of the given type as its administrator does: the type chosen on the script page, OK, then OK on that type's pages.</summary>
+        public void SetUpType(int scriptType)
+        {
+            var task = Setup();
+            Control<ComboBox>(task, "Script", "cmb_ScriptType").SelectedIndex = scriptType;
+            PressOK(task);
+            Vault.SaveTask(task);
+            task = Setup();
+            PressOK(task);
+            Vault.SaveTask(task);
+        }
+
         public EdmCmd Cmd(EdmCmdType type, object extra, string comment = "")
         {
             return new EdmCmd { meCmdType = type, mpoVault = Vault, mpoExtra = extra, mbsComment = comment };
+        }
+
+        /// <summary>Stores the task's settings, then runs the task on the files through the add-in.</summary>
+        public EdmTaskInstance Run(Dictionary<string, object> settings, params EdmCmdData[] data)
+        {
+            var task = Vault.GetTaskProperties();
+            foreach (var setting in settings)
+                task.SetValEx(setting.Key, setting.Value);
+            Vault.SaveTask(task);
+            var run = Vault.CreateTaskInstance();
+            var cmd = Cmd(EdmCmdType.EdmCmd_TaskRun, run);
+            Addin.OnCmd(ref cmd, ref data);
+            return run;
+        }
+
+        /// <summary>The vault's record of a file, as kept in its data file.</summary>
+        public XElement Record(string relPath)
+        {
+            return XElement.Load(Path.Combine(Root, EdmVault5.DataFileName)).Elements("file").Single(f => (string)f.Attribute("path") == relPath);
         }
 
         public EdmTaskProperties Setup(EdmTaskProperties task = null)
