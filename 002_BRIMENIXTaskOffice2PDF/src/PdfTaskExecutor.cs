@@ -334,21 +334,6 @@ namespace BRIMENIX.Task.Office2PDF
                 if (allowuser != null && !string.IsNullOrEmpty(allowuser.ToString()))
                     user = (bool)allowuser;
 
-                if (!string.IsNullOrEmpty(named_sheet))
-                {
-                    var splitnames = named_sheet.Split(',').ToList();
-                    for (int i = 0; i < splitnames.Count(); i++)
-                    {
-                        if (i == 0)
-                            named_sheet = @" From { """;
-                        named_sheet += splitnames[i];
-                        if (i != splitnames.Count() - 1)
-                            named_sheet += @""", """;
-                        else
-                            named_sheet += @"""}";
-                    }
-                }
-
                 if (user)
                 {
                     var cmd = new EdmCmd();
@@ -361,6 +346,21 @@ namespace BRIMENIX.Task.Office2PDF
                         custom_size_width = poForm.getcustom_size_width();
                         custom_size_height = poForm.getcustom_size_height();
                         custom_size_unit = poForm.getcustom_size_unit();
+                    }
+                }
+
+                if (!string.IsNullOrEmpty(named_sheet))
+                {
+                    var splitnames = named_sheet.Split(',').ToList();
+                    for (int i = 0; i < splitnames.Count(); i++)
+                    {
+                        if (i == 0)
+                            named_sheet = @" From { """;
+                        named_sheet += splitnames[i];
+                        if (i != splitnames.Count() - 1)
+                            named_sheet += @""", """;
+                        else
+                            named_sheet += @"""}";
                     }
                 }
             }

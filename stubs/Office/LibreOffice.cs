@@ -6,7 +6,7 @@ using System.IO;
 
 namespace Office.StandIn
 {
-    public static class LibreOffice
+    internal static class LibreOffice
     {
         /// <summary>
         /// Converts a document to a PDF file with the given LibreOffice export filter, optionally

@@ -689,6 +689,10 @@ namespace BRIMENIX.Task.Office2PDF.UI
 
     }
 
+}
+
+namespace BRIMENIX.Task.Office2PDF.CoreAPI
+{
     /// <summary>
     /// Combo item holding a unit index. ToString shows "Millimeters" for 8, "Inches" for 11, and an
     /// empty string otherwise.
