@@ -165,7 +165,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
         {
             string lang = "GB";
 
-            string regPath = @"Software\SolidWorks\Applications\PDMWorks Enterprise";
+            string regPath = @"HKEY_CURRENT_USER\Software\SolidWorks\Applications\PDMWorks Enterprise";
             try
             {
                 // Registry.GetValue returns null if the key is missing and "FR" if only the value
