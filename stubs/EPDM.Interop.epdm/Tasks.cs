@@ -98,7 +98,6 @@ namespace EPDM.Interop.epdm
         public EdmTaskStatus Status;
         public string StatusMessage = "";
         public int ProgressMax;
-        public int ProgressPos;
 
         /// <summary>Raised with a line of text at each change of status or progress.</summary>
         public event Action<string> Reported;
@@ -129,7 +128,6 @@ namespace EPDM.Interop.epdm
 
         public void SetProgressPos(int lPos, string bsDocStr)
         {
-            ProgressPos = lPos;
             Report(string.Format("Progress {0}/{1}: {2}", lPos, ProgressMax, bsDocStr));
         }
 

@@ -1,5 +1,6 @@
 // Stand-in for the vault program's batch utilities (get, add, check in, variable update, custom
 // references), doing their work on the vault folder and its data file (see EdmVault5).
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -45,8 +46,8 @@ namespace EPDM.Interop.epdm
     {
         readonly EdmVault5 vault;
         readonly List<string> folders = new List<string>();
-        readonly List<KeyValuePair<string, int>> files = new List<KeyValuePair<string, int>>();
-        readonly List<string> newNames = new List<string>();
+        /// <summary>Each file to add: its path, the ID of its vault folder and its new name.</summary>
+        readonly List<Tuple<string, int, string>> files = new List<Tuple<string, int, string>>();
 
         internal EdmBatchAdd(EdmVault5 vault)
         {
@@ -60,8 +61,7 @@ namespace EPDM.Interop.epdm
 
         public void AddFileFromPath(string bsSrcPath, int lDestFolderID, int lID, string bsNewName, int lEdmAddFlags)
         {
-            files.Add(new KeyValuePair<string, int>(bsSrcPath, lDestFolderID));
-            newNames.Add(bsNewName);
+            files.Add(Tuple.Create(bsSrcPath, lDestFolderID, bsNewName));
         }
 
         /// <summary>Adds the folders, then the files (a missing one is reported and left out); hands back each added file, checked out until it is checked in.</summary>
@@ -74,23 +74,22 @@ namespace EPDM.Interop.epdm
                     poCallback.SetStatusMessage(0, "Added folder " + folder);
             }
             var added = new List<EdmFileInfo>();
-            for (int i = 0; i < files.Count; i++)
+            foreach (var add in files)
             {
-                if (!File.Exists(files[i].Key.Replace('\\', '/')))
+                if (!File.Exists(add.Item1.Replace('\\', '/')))
                 {
                     if (poCallback != null)
-                        poCallback.SetStatusMessage(0, "Not added, no such file: " + files[i].Key);
+                        poCallback.SetStatusMessage(0, "Not added, no such file: " + add.Item1);
                     continue;
                 }
-                var folder = vault.GetObject(EdmObjectType.EdmObject_Folder, files[i].Value) as EdmFolder;
-                var file = vault.AddFileToFolder(files[i].Key, folder, newNames[i]);
+                var folder = vault.GetObject(EdmObjectType.EdmObject_Folder, add.Item2) as EdmFolder;
+                var file = vault.AddFileToFolder(add.Item1, folder, add.Item3);
                 added.Add(new EdmFileInfo { mbsPath = file.DiskPath, mlFileID = file.ID, mlFolderID = folder.ID });
                 if (poCallback != null)
                     poCallback.SetStatusMessage(file.ID, "Added file " + file.DiskPath);
             }
             folders.Clear();
             files.Clear();
-            newNames.Clear();
             ppoRetFiles = added.ToArray();
         }
     }
