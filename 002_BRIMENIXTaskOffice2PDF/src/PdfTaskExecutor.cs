@@ -71,7 +71,7 @@ namespace BRIMENIX.Task.Office2PDF
         {
             try
             {
-                IEdmTaskInstance instance = poCmd.mpoExtra as IEdmTaskInstance;
+                instance = poCmd.mpoExtra as IEdmTaskInstance;
                 Util.Logger.LogMsg("Initiating task run...", Util.Logger.LogLevel.Info);
 
                 var oScript = instance.GetValEx("Office2PDF_Script");

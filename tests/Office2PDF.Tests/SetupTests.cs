@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using BRIMENIX.Task.Office2PDF.Model;
+using BRIMENIX.Task.Office2PDF.UI;
 using EPDM.Interop.epdm;
 using Xunit;
 
@@ -45,6 +46,38 @@ namespace Office2PDF.Tests
             task.SetValEx("Office2PDF_Script_Type", 2);
             t.Setup(task);
             Assert.Equal(new[] { "Menu Command", "File Card", "Output PDF Details", "DWG\\DXF Options" }, PageNames(task));
+        }
+
+        [Fact]
+        public void DrawingPageWithAnUnreadableCustomWidthStillFillsItsSizeLists()
+        {
+            var t = new TestVault();
+            var task = t.Vault.GetTaskProperties();
+            task.SetValEx("Office2PDF_Script_Type", 2);
+            task.SetValEx("Office2PDF_DWGCustmSize", true);
+            task.SetValEx("Office2PDF_DWGCustmSizeWidth", "wide");
+            t.Setup(task);
+            Assert.NotNull(TestVault.Control<ComboBox>(task, "DWG\\DXF Options", "Unit_comboBox").SelectedItem);
+            Assert.NotNull(TestVault.Control<ComboBox>(task, "DWG\\DXF Options", "standart_size_comboBox").SelectedItem);
+        }
+
+        static string[] VariablesMenu(params string[] variables)
+        {
+            var t = new TestVault(variables);
+            var task = t.Vault.GetTaskProperties();
+            task.SetValEx("Office2PDF_Script_Type", 1);
+            t.Setup(task);
+            var page = (OutputFileDetailsPage)task.SetupPages.Single(p => p.mbsPageName == "Output PDF Details").mpoPageImpl;
+            page.FillVariables();
+            var menu = (ToolStripMenuItem)typeof(OutputFileDetailsPage).GetField("variablesToolStripMenuItem", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(page);
+            return menu.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text).ToArray();
+        }
+
+        [Fact]
+        public void VariablesMenuGroupsNamesByFirstLetterWhateverTheirLength()
+        {
+            Assert.Empty(VariablesMenu());
+            Assert.Equal(new[] { "A", "Bcd - Bx", "Cde" }, VariablesMenu("Cde", "Bx", "A", "Bcd"));
         }
 
         [Fact]

@@ -48,7 +48,8 @@ namespace BRIMENIX.Task.Office2PDF.ComponentExtension
             // Drawing is done here, so the default rendering is turned off.
             e.DrawDefault = false;
             e.Graphics.DrawImage(img, e.SubItem.Bounds.Location.X + 2, e.SubItem.Bounds.Location.Y + 2);
-            e.Graphics.DrawString(e.SubItem.Text, e.SubItem.Font, new SolidBrush(e.SubItem.ForeColor), e.SubItem.Bounds.Location.X + img.Width+2, e.SubItem.Bounds.Location.Y);
+            using (var brush = new SolidBrush(e.SubItem.ForeColor))
+                e.Graphics.DrawString(e.SubItem.Text, e.SubItem.Font, brush, e.SubItem.Bounds.Location.X + img.Width+2, e.SubItem.Bounds.Location.Y);
 
             // Without this the per-subitem colours below are ignored and the item style is used.
             if (e.Item.UseItemStyleForSubItems)

@@ -95,15 +95,16 @@ namespace BRIMENIX.Task.Office2PDF.UI
                         customButton_val = (bool)oVal;
 
                     // Width, height and unit are saved as strings by StoreData, so they are read
-                    // back with Convert rather than a direct cast. The bool flags are saved as
+                    // back by parsing rather than a direct cast. Custom width and height are saved
+                    // as typed, so text that is no number loads as 0. The bool flags are saved as
                     // bool values and are cast directly.
                     oVal = taskProperties.GetValEx("Office2PDF_DWGCustmSizeWidth");
                     if (oVal != null && !String.IsNullOrEmpty(oVal.ToString()))
-                        custom_size_width = Convert.ToDouble(oVal);
+                        Double.TryParse(oVal.ToString(), out custom_size_width);
 
                     oVal = taskProperties.GetValEx("Office2PDF_DWGCustmSizeHeight");
                     if (oVal != null && !String.IsNullOrEmpty(oVal.ToString()))
-                        custom_size_height = Convert.ToDouble(oVal);
+                        Double.TryParse(oVal.ToString(), out custom_size_height);
 
                     oVal = taskProperties.GetValEx("Office2PDF_DWGCustmSizeUnit");
                     if (oVal != null && !String.IsNullOrEmpty(oVal.ToString()))

@@ -91,7 +91,9 @@ namespace BRIMENIX.Task.Office2PDF.UI
                 previousVariable = variable;
             }
             // This call passes end = true so the group still being built is added to the menu.
-            HandleVariable(ref firstCharacter, ref previousFirstCharacter, ref previousName, ref sortName, ref VarSortedAlpha, previousVariable, true);
+            // Without variables there is no group.
+            if (list.Count > 0)
+                HandleVariable(ref firstCharacter, ref previousFirstCharacter, ref previousName, ref sortName, ref VarSortedAlpha, previousVariable, true);
 
         }
 
@@ -103,20 +105,19 @@ namespace BRIMENIX.Task.Office2PDF.UI
             // The first letter is compared lower-cased, so "Alpha" and "apple" land in the same
             // group.
             String fChar = variable.Substring(0, 1).ToLower();
-            // An empty group opens on this variable and takes its first three characters as the
-            // start of its label.
+            // An empty group opens on this variable and takes its first three characters (all of
+            // a shorter name) as the start of its label.
             if (VarSortedAlpha.DropDownItems.Count == 0)
             {
                 fChar = firstCharacter = fChar;
-                sort_name = variable.Substring(0, 3);
+                sort_name = variable.Substring(0, Math.Min(3, variable.Length));
             }
             if (fChar != firstCharacter || end)
             {
                 // A group of several names gets a range label such as "Aut - Awa" from the first
-                // three characters of its first and last names. Names shorter than three
-                // characters throw here.
+                // three characters of its first and last names, or all of a shorter name.
                 if (VarSortedAlpha.DropDownItems.Count > 1)
-                    VarSortedAlpha.Text = sort_name + " - " + previous_name.Substring(0, 3);
+                    VarSortedAlpha.Text = sort_name + " - " + previous_name.Substring(0, Math.Min(3, previous_name.Length));
                 else
                 {
                     // A single-name group becomes a clickable leaf showing that name, so it

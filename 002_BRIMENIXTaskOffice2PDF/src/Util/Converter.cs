@@ -269,7 +269,7 @@ namespace BRIMENIX.Task.Office2PDF.Util
                     if (!String.IsNullOrEmpty(file.SecOutputFilePath))
                     {
                         Logger.LogMsg("Save presentation as pdf", Logger.LogLevel.Info);
-                        objPresentation.SaveAs(file.SecOutputFilePath, 32);
+                        objPresentation.SaveAs(file.TempSecOutputFilePath, 32);
                     }
                     Logger.LogMsg("Close presentation", Logger.LogLevel.Info);
                     objPresentation.Close();
