@@ -779,6 +779,9 @@ namespace BRIMENIX.Task.Office2PDF
 
             foreach (EdmTaskFileInfo file in files)
             {
+                // A file whose conversion failed has no PDF, so the output it would replace stays.
+                if (!file.success)
+                    continue;
                 int fileID = 0;
                 int folderID = 0;
                 Addfile(instance,
@@ -915,7 +918,7 @@ namespace BRIMENIX.Task.Office2PDF
 
                 foreach (var file in files)
                 {
-                    if (IsFolderInVault(file.OutputFilePath))
+                    if (IsFolderInVault(file.OutputFilePath) && file.success)
                     {
                         var outputFile = vault_.GetObject(EdmObjectType.EdmObject_File, file.OutputFileID) as IEdmFile5;
                         var sourceFile = vault_.GetObject(EdmObjectType.EdmObject_File, file.SourceFileID) as IEdmFile5;

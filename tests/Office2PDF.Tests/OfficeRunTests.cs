@@ -83,11 +83,28 @@ End Namespace";
         [Fact]
         public void FailedFileIsNamedInTheFinalStatus()
         {
-            var t = new TestVault();
-            var run = t.Run(Office(), t.AddFile("good.rtf"), t.AddFile("bad.docx"));
+            var t = new TestVault("Project");
+            var run = t.Run(Office("Office2PDF_FileCard", FileCard("free", "Project")), t.AddFile("good.rtf"), t.AddFile("bad.docx"));
             Assert.Equal(EdmTaskStatus.EdmTaskStat_DoneFailed, run.GetStatus());
             Assert.Equal("Print failed: bad.docx.", run.StatusMessage);
             Assert.True(File.Exists(Path.Combine(t.Root, "good.pdf")));
+            Assert.Equal("false", (string)t.Record("good.pdf").Attribute("locked"));
+        }
+
+        [Fact]
+        public void FailedFileKeepsItsEarlierPdfInBothDuplicateModes()
+        {
+            var t = new TestVault();
+            var doc = t.AddFile("a.rtf");
+            t.Run(Office(), doc);
+            int first = (int)t.Record("a.pdf").Attribute("id");
+            foreach (bool replace in new[] { true, false })
+            {
+                var run = t.Run(Office("Office2PDF_Script", FakeExport.Replace("\"bad\"", "\"\""), "Office2PDF_ReplaceDupe", replace), doc);
+                Assert.Equal("Print failed: a.rtf.", run.StatusMessage);
+                Assert.Equal(first, (int)t.Record("a.pdf").Attribute("id"));
+                Assert.Equal("1", (string)t.Record("a.pdf").Attribute("version"));
+            }
         }
     }
 }
