@@ -33,7 +33,7 @@ namespace BRIMENIX.Task.Office2PDF
         IEdmTaskInstance instance;
         public PdfTaskExecutor(IEdmVault5 poVault)
         {
-            vault_ = (object)poVault as IEdmVault11;
+            vault_ = poVault as IEdmVault11;
         }
         DirectoryInfo dInfo;
         bool debug = false;
@@ -275,7 +275,7 @@ namespace BRIMENIX.Task.Office2PDF
 
                     //export logs to a vault folder
                     Util.Logger.LogMsg("Import logs to vault");
-                    var error_log_path = ((object)instance.GetValEx("Office2PDF_ErrorLogPath")).ToString();
+                    var error_log_path = instance.GetValEx("Office2PDF_ErrorLogPath").ToString();
                     if (!string.IsNullOrEmpty(error_log_path))
                         SaveLogsToVault(error_log_path, files);
                     else

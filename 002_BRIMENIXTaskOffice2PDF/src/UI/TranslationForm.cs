@@ -94,7 +94,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
             else if (strCulture == "Tr")
                 output = Resources.EPDMTaskAddin_Tr;
 
-            var reader = new StreamReader((Stream)new MemoryStream(output));
+            var reader = new StreamReader(new MemoryStream(output));
 
             string lineOfText;
 

@@ -131,19 +131,19 @@ namespace BRIMENIX.Task.Office2PDF.Util
                     dynamic objDoc = objAppWord.Documents.Open(ref FileToOpen);
 
                     Logger.LogMsg("Save document as pdf", Logger.LogLevel.Info);
-                    ((dynamic)objDoc).SaveAs2(file.TempOutputFilePath, 17);
+                    objDoc.SaveAs2(file.TempOutputFilePath, 17);
 
                     if (!String.IsNullOrEmpty(file.SecOutputFilePath))
                     {
                         Logger.LogMsg("Save document as pdf", Logger.LogLevel.Info);
-                        ((dynamic)objDoc).SaveAs2(file.TempSecOutputFilePath, 17);
+                        objDoc.SaveAs2(file.TempSecOutputFilePath, 17);
                     }
 
                     Logger.LogMsg("Close document", Logger.LogLevel.Info);
                     // Passed by reference to Close so the document is closed without saving
                     // changes.
                     object False = false;
-                    ((dynamic)objDoc).Close(ref False);
+                    objDoc.Close(ref False);
 
                     ComObjectCleanUp(objDoc);
 
