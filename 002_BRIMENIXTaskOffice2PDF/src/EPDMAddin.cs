@@ -32,10 +32,10 @@ namespace BRIMENIX.Task.Office2PDF {
         {
             EPDMAddin.acceptedExtensions = new HashSet<String>();
             // hashset union is usually much faster in combining groups
-            EPDMAddin.acceptedExtensions.UnionWith(EdmTaskFileInfo.excelExtensions.ToList());
-            EPDMAddin.acceptedExtensions.UnionWith(EdmTaskFileInfo.ppExtensions.ToList());
-            EPDMAddin.acceptedExtensions.UnionWith(EdmTaskFileInfo.wordExtensions.ToList());
-            EPDMAddin.acceptedExtensions.UnionWith(EdmTaskFileInfo.DwgDxfExtensions.ToList());
+            EPDMAddin.acceptedExtensions.UnionWith(EdmTaskFileInfo.excelExtensions);
+            EPDMAddin.acceptedExtensions.UnionWith(EdmTaskFileInfo.ppExtensions);
+            EPDMAddin.acceptedExtensions.UnionWith(EdmTaskFileInfo.wordExtensions);
+            EPDMAddin.acceptedExtensions.UnionWith(EdmTaskFileInfo.DwgDxfExtensions);
         }
 
         public EPDMAddin() 

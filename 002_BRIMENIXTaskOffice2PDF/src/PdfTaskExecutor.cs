@@ -640,13 +640,11 @@ namespace BRIMENIX.Task.Office2PDF
 
             if (selItems.Count > 0)
             {
-                EdmSelItem[] array_selItems = new EdmSelItem[selItems.Count];
-                array_selItems = selItems.ToArray();
+                EdmSelItem[] array_selItems = selItems.ToArray();
                 batch.AddSelection(vault_ as EdmVault5, ref array_selItems);
 
                 batch.CreateTree(poCmd.mlParentWnd, 12);
                 batch.GetFiles(poCmd.mlParentWnd, null);
-                var tt = batch.FileCount;
             }
         }
 
@@ -675,8 +673,7 @@ namespace BRIMENIX.Task.Office2PDF
             foreach (var temp in outputPathDict)
                 path = path.Replace(temp.Key, temp.Value);
 
-            IEdmEnumeratorVariable8 ppVar = null;
-            ppVar = (IEdmEnumeratorVariable8)file.GetEnumeratorVariable();
+            IEdmEnumeratorVariable8 ppVar = (IEdmEnumeratorVariable8)file.GetEnumeratorVariable();
             for (var i = path.IndexOf("<%"); i != -1; i = path.IndexOf("<%"))
             {
                 object outVal = "";

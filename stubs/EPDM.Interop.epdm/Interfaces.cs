@@ -138,7 +138,6 @@ namespace EPDM.Interop.epdm
 
     public interface IEdmBatchGet
     {
-        int FileCount { get; }
         void AddSelection(EdmVault5 poVault, ref EdmSelItem[] ppoSelection);
         void CreateTree(int lParentWnd, int lEdmGetCmdFlags);
         void GetFiles(int lParentWnd, IEdmGetOpCallback poCallback);

@@ -19,8 +19,6 @@ namespace EPDM.Interop.epdm
             this.vault = vault;
         }
 
-        public int FileCount { get { return selection.Count; } }
-
         public void AddSelection(EdmVault5 poVault, ref EdmSelItem[] ppoSelection)
         {
             selection.AddRange(ppoSelection);

@@ -403,7 +403,6 @@ namespace BRIMENIX.Task.Office2PDF.UI
                 return standart_size.height.ToString();
             }
 
-            UnitItem unit = (UnitItem)Unit_comboBox.SelectedItem;
             return Height_text.Text;
         }
 
@@ -767,7 +766,7 @@ namespace BRIMENIX.Task.Office2PDF.CoreAPI
                     break;
             }
 
-            return tmp = tmp + ")";
+            return tmp + ")";
         }
     }
 

@@ -70,15 +70,13 @@ namespace BRIMENIX.Task.Office2PDF.UI
             String previousVariable = "";
             ToolStripMenuItem VarSortedAlpha = new ToolStripMenuItem();
             variablesToolStripMenuItem.DropDownItems.Clear();
-            IEdmVariableMgr5 valueMgr = null;
             // The vault object is cast to the variable manager; m_vault must already be set by
             // LoadData or StoreData.
-            valueMgr = (IEdmVariableMgr5)m_vault;
+            IEdmVariableMgr5 valueMgr = (IEdmVariableMgr5)m_vault;
             IEdmPos5 oPos = valueMgr.GetFirstVariablePosition();
             while (!oPos.IsNull)
             {
-                IEdmVariable5 var = null;
-                var = valueMgr.GetNextVariable(oPos);
+                IEdmVariable5 var = valueMgr.GetNextVariable(oPos);
                 list.Add(var.Name);
             }
             // Sorting first lets HandleVariable group names by first letter in one pass.
@@ -109,7 +107,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
             // a shorter name) as the start of its label.
             if (VarSortedAlpha.DropDownItems.Count == 0)
             {
-                fChar = firstCharacter = fChar;
+                firstCharacter = fChar;
                 sort_name = variable.Substring(0, Math.Min(3, variable.Length));
             }
             if (fChar != firstCharacter || end)
@@ -136,8 +134,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
             }
             else
             {
-                ToolStripItem toolStripItem = null;
-                toolStripItem = VarSortedAlpha.DropDownItems.Add(variable);
+                ToolStripItem toolStripItem = VarSortedAlpha.DropDownItems.Add(variable);
                 toolStripItem.Click += new System.EventHandler(this.variablesToolStripMenuItem_Click);
             }
             previous_first_char = fChar;

@@ -49,11 +49,9 @@ namespace BRIMENIX.Task.Office2PDF.Util
             oCompilerParameters.ReferencedAssemblies.Add("System.Windows.Forms.dll");
             oCompilerParameters.ReferencedAssemblies.Add("Microsoft.VisualBasic.dll");
 
-            String sScriptCode = script;
-
             // Compilation errors do not throw; they are only reported through Errors, so HasErrors
             // must be checked before touching CompiledAssembly.
-            System.CodeDom.Compiler.CompilerResults oCompilerResults = oCodeDomProvider.CompileAssemblyFromSource(oCompilerParameters, new String[] { sScriptCode });
+            System.CodeDom.Compiler.CompilerResults oCompilerResults = oCodeDomProvider.CompileAssemblyFromSource(oCompilerParameters, new String[] { script });
 
             // Compile the Assembly from Source's code
             if (oCompilerResults.Errors.HasErrors)
@@ -85,7 +83,6 @@ namespace BRIMENIX.Task.Office2PDF.Util
             }
             else
             {
-                parms = new Object[arguments.Count()];
                 parms = arguments.ToArray();
             }
 
