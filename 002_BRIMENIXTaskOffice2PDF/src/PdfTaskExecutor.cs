@@ -522,7 +522,7 @@ namespace BRIMENIX.Task.Office2PDF
             else if (spec_page)
                 range = 3;
 
-            var wordscripttable = new Dictionary<string, string>() {
+            var excelscripttable = new Dictionary<string, string>() {
                 { "[__MS_EXCEL_DOC_PROP]", doc_prop.ToString()},
                 { "[__MS_EXCEL_EXPORTALL_PAGE]", range == 0 ? "True" : "False" },
                 { "[__MS_EXCEL_START_RANGE]", startrange.ToString() },
@@ -530,7 +530,7 @@ namespace BRIMENIX.Task.Office2PDF
                 { "[__MS_WORD_PRINT_AREA]", print_area.ToString() }
             };
 
-            foreach (var item in wordscripttable)
+            foreach (var item in excelscripttable)
                 script = script.Replace(item.Key, item.Value);
 
             return script;
@@ -587,14 +587,14 @@ namespace BRIMENIX.Task.Office2PDF
                 }
             }
 
-            var wordscripttable = new Dictionary<string, string>() {
+            var pptscripttable = new Dictionary<string, string>() {
                 { "[__MS_PPT_DOC_PROP]", doc_prop.ToString()},
                 { "[__MS_PPT_EXPORTALL_PAGE]", all_page.ToString() },
                 { "[__MS_PPT_START_RANGE]", startrange.ToString() },
                 { "[__MS_PPT_END_RANGE]", endrange.ToString() }
             };
 
-            foreach (var item in wordscripttable)
+            foreach (var item in pptscripttable)
                 script = script.Replace(item.Key, item.Value);
 
             return script;

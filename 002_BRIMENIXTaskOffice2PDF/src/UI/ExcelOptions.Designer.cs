@@ -12,7 +12,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
 	{
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.CheckBox ExcelIgnorePrintAreacheckBox;
-		private System.Windows.Forms.Label SlideSelection_text;
+		private System.Windows.Forms.Label SheetSelection_text;
 		private System.Windows.Forms.RadioButton ExcelSheetRangeradioButton;
 		private System.Windows.Forms.RadioButton ExcelAllowUserChangeRadioButton;
 		private System.Windows.Forms.RadioButton ExcelAllSheetsradioButton;
@@ -106,7 +106,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
 				try
 				{
 					//Translate media forms
-					SlideSelection_text.Text = TranslationForm.GetString(26,"Sheet Selection");
+					SheetSelection_text.Text = TranslationForm.GetString(26,"Sheet Selection");
 					ExcelAllSheetsradioButton.Text = TranslationForm.GetString(27,"All Sheets/ Entire Workbook");
 					ExcelSheetRangeradioButton.Text = TranslationForm.GetString(28,"Sheet(s) From:");
 					To_text.Text = TranslationForm.GetString(29,"To:");
@@ -186,7 +186,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
 			this.ExcelDocProp_checkBox = new System.Windows.Forms.CheckBox();
 			this.ExcelIgnorePrintAreacheckBox = new System.Windows.Forms.CheckBox();
 			this.ExcelAllSheetsradioButton = new System.Windows.Forms.RadioButton();
-			this.SlideSelection_text = new System.Windows.Forms.Label();
+			this.SheetSelection_text = new System.Windows.Forms.Label();
 			this.ExcelAllowUserChangeRadioButton = new System.Windows.Forms.RadioButton();
 			this.ExcelSheetRangeradioButton = new System.Windows.Forms.RadioButton();
 			((System.ComponentModel.ISupportInitialize)(this.ExcelSpecPageEndUPDown)).BeginInit();
@@ -277,14 +277,14 @@ namespace BRIMENIX.Task.Office2PDF.UI
 			this.ExcelAllSheetsradioButton.Text = "All Sheets/ Entire Workbook";
 			this.ExcelAllSheetsradioButton.UseVisualStyleBackColor = true;
 			// 
-			// SlideSelection_text
+			// SheetSelection_text
 			// 
-			this.SlideSelection_text.AutoSize = true;
-			this.SlideSelection_text.Location = new System.Drawing.Point(47, 40);
-			this.SlideSelection_text.Name = "SlideSelection_text";
-			this.SlideSelection_text.Size = new System.Drawing.Size(87, 15);
-			this.SlideSelection_text.TabIndex = 18;
-			this.SlideSelection_text.Text = "Sheet Selection";
+			this.SheetSelection_text.AutoSize = true;
+			this.SheetSelection_text.Location = new System.Drawing.Point(47, 40);
+			this.SheetSelection_text.Name = "SheetSelection_text";
+			this.SheetSelection_text.Size = new System.Drawing.Size(87, 15);
+			this.SheetSelection_text.TabIndex = 18;
+			this.SheetSelection_text.Text = "Sheet Selection";
 			// 
 			// ExcelAllowUserChangeRadioButton
 			// 
@@ -318,7 +318,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
 			this.Controls.Add(this.ExcelDocProp_checkBox);
 			this.Controls.Add(this.ExcelIgnorePrintAreacheckBox);
 			this.Controls.Add(this.ExcelAllSheetsradioButton);
-			this.Controls.Add(this.SlideSelection_text);
+			this.Controls.Add(this.SheetSelection_text);
 			this.Controls.Add(this.ExcelAllowUserChangeRadioButton);
 			this.Controls.Add(this.ExcelSheetRangeradioButton);
 			this.Name = "ExcelOptions";

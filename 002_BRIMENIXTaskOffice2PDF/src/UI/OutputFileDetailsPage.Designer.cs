@@ -27,8 +27,8 @@ namespace BRIMENIX.Task.Office2PDF.UI
         private System.Windows.Forms.RadioButton rBtnNewVersion;
         private RadioButton rBtnReplace;
         private ToolStripMenuItem variablesToolStripMenuItem;
-        private System.Windows.Forms.CheckBox chBox_ChangeOuputPath;
-        private GroupBox Sec_ouptup_groupBox;
+        private System.Windows.Forms.CheckBox chBox_ChangeOutputPath;
+        private GroupBox Sec_output_groupBox;
         private Button set_Sec_PathBtn;
         private Label SecLabel;
         private TextBox txt_Sec_OutputPath;
@@ -59,7 +59,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
             this.OutputPath = new System.Windows.Forms.Label();
             this.setPathBtn = new System.Windows.Forms.Button();
             this.outputSettings = new System.Windows.Forms.GroupBox();
-            this.chBox_ChangeOuputPath = new System.Windows.Forms.CheckBox();
+            this.chBox_ChangeOutputPath = new System.Windows.Forms.CheckBox();
             this.dupeHandling = new System.Windows.Forms.GroupBox();
             this.rBtnReplace = new System.Windows.Forms.RadioButton();
             this.rBtnNewVersion = new System.Windows.Forms.RadioButton();
@@ -78,7 +78,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
             this.VaultLogPath = new System.Windows.Forms.Label();
             this.logFolderTextBox = new System.Windows.Forms.TextBox();
             this.browseLogFolderBtn = new System.Windows.Forms.Button();
-            this.Sec_ouptup_groupBox = new System.Windows.Forms.GroupBox();
+            this.Sec_output_groupBox = new System.Windows.Forms.GroupBox();
             this.set_Sec_PathBtn = new System.Windows.Forms.Button();
             this.SecLabel = new System.Windows.Forms.Label();
             this.txt_Sec_OutputPath = new System.Windows.Forms.TextBox();
@@ -87,7 +87,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
             this.dupeHandling.SuspendLayout();
             this.outputMenu.SuspendLayout();
             this.logging.SuspendLayout();
-            this.Sec_ouptup_groupBox.SuspendLayout();
+            this.Sec_output_groupBox.SuspendLayout();
             this.SuspendLayout();
             // 
             // txt_OutputPath
@@ -123,7 +123,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
             // 
             // outputSettings
             // 
-            this.outputSettings.Controls.Add(this.chBox_ChangeOuputPath);
+            this.outputSettings.Controls.Add(this.chBox_ChangeOutputPath);
             this.outputSettings.Controls.Add(this.setPathBtn);
             this.outputSettings.Controls.Add(this.OutputPath);
             this.outputSettings.Controls.Add(this.txt_OutputPath);
@@ -136,15 +136,15 @@ namespace BRIMENIX.Task.Office2PDF.UI
             this.outputSettings.TabStop = false;
             this.outputSettings.Text = "Primary output path";
             // 
-            // chBox_ChangeOuputPath
+            // chBox_ChangeOutputPath
             // 
-            this.chBox_ChangeOuputPath.AutoSize = true;
-            this.chBox_ChangeOuputPath.Location = new System.Drawing.Point(18, 73);
-            this.chBox_ChangeOuputPath.Name = "chBox_ChangeOuputPath";
-            this.chBox_ChangeOuputPath.Size = new System.Drawing.Size(243, 19);
-            this.chBox_ChangeOuputPath.TabIndex = 3;
-            this.chBox_ChangeOuputPath.Text = "Allow the user to change the output path";
-            this.chBox_ChangeOuputPath.UseVisualStyleBackColor = true;
+            this.chBox_ChangeOutputPath.AutoSize = true;
+            this.chBox_ChangeOutputPath.Location = new System.Drawing.Point(18, 73);
+            this.chBox_ChangeOutputPath.Name = "chBox_ChangeOutputPath";
+            this.chBox_ChangeOutputPath.Size = new System.Drawing.Size(243, 19);
+            this.chBox_ChangeOutputPath.TabIndex = 3;
+            this.chBox_ChangeOutputPath.Text = "Allow the user to change the output path";
+            this.chBox_ChangeOutputPath.UseVisualStyleBackColor = true;
             // 
             // dupeHandling
             // 
@@ -313,19 +313,19 @@ namespace BRIMENIX.Task.Office2PDF.UI
             this.browseLogFolderBtn.UseVisualStyleBackColor = true;
             this.browseLogFolderBtn.Click += new System.EventHandler(this.browseLogFolderBtn_Click);
             // 
-            // Sec_ouptup_groupBox
+            // Sec_output_groupBox
             // 
-            this.Sec_ouptup_groupBox.Controls.Add(this.set_Sec_PathBtn);
-            this.Sec_ouptup_groupBox.Controls.Add(this.SecLabel);
-            this.Sec_ouptup_groupBox.Controls.Add(this.txt_Sec_OutputPath);
-            this.Sec_ouptup_groupBox.Location = new System.Drawing.Point(18, 126);
-            this.Sec_ouptup_groupBox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.Sec_ouptup_groupBox.Name = "Sec_ouptup_groupBox";
-            this.Sec_ouptup_groupBox.Padding = new System.Windows.Forms.Padding(3, 2, 3, 2);
-            this.Sec_ouptup_groupBox.Size = new System.Drawing.Size(569, 91);
-            this.Sec_ouptup_groupBox.TabIndex = 4;
-            this.Sec_ouptup_groupBox.TabStop = false;
-            this.Sec_ouptup_groupBox.Text = "Secondary output path";
+            this.Sec_output_groupBox.Controls.Add(this.set_Sec_PathBtn);
+            this.Sec_output_groupBox.Controls.Add(this.SecLabel);
+            this.Sec_output_groupBox.Controls.Add(this.txt_Sec_OutputPath);
+            this.Sec_output_groupBox.Location = new System.Drawing.Point(18, 126);
+            this.Sec_output_groupBox.Margin = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.Sec_output_groupBox.Name = "Sec_output_groupBox";
+            this.Sec_output_groupBox.Padding = new System.Windows.Forms.Padding(3, 2, 3, 2);
+            this.Sec_output_groupBox.Size = new System.Drawing.Size(569, 91);
+            this.Sec_output_groupBox.TabIndex = 4;
+            this.Sec_output_groupBox.TabStop = false;
+            this.Sec_output_groupBox.Text = "Secondary output path";
             // 
             // set_Sec_PathBtn
             // 
@@ -374,7 +374,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.SystemColors.Control;
             this.Controls.Add(this.AdvanceScripting_button);
-            this.Controls.Add(this.Sec_ouptup_groupBox);
+            this.Controls.Add(this.Sec_output_groupBox);
             this.Controls.Add(this.chBox_CreateReference);
             this.Controls.Add(this.dupeHandling);
             this.Controls.Add(this.logging);
@@ -388,8 +388,8 @@ namespace BRIMENIX.Task.Office2PDF.UI
             this.outputMenu.ResumeLayout(false);
             this.logging.ResumeLayout(false);
             this.logging.PerformLayout();
-            this.Sec_ouptup_groupBox.ResumeLayout(false);
-            this.Sec_ouptup_groupBox.PerformLayout();
+            this.Sec_output_groupBox.ResumeLayout(false);
+            this.Sec_output_groupBox.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

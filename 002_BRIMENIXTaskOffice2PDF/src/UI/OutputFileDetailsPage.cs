@@ -52,7 +52,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
             poTaskProps.SetValEx("Office2PDF_CreateReference", chBox_CreateReference.Checked);
             poTaskProps.SetValEx("Office2PDF_ErrorLogPath", logFolderTextBox.Text);
             poTaskProps.SetValEx("Office2PDF_SecOutputPath", txt_Sec_OutputPath.Text);
-            poTaskProps.SetValEx("Office2PDF_ChangeOutputPath", chBox_ChangeOuputPath.Checked);
+            poTaskProps.SetValEx("Office2PDF_ChangeOutputPath", chBox_ChangeOutputPath.Checked);
         }
 
         /// <summary>
@@ -72,11 +72,11 @@ namespace BRIMENIX.Task.Office2PDF.UI
             variablesToolStripMenuItem.DropDownItems.Clear();
             // The vault object is cast to the variable manager; m_vault must already be set by
             // LoadData or StoreData.
-            IEdmVariableMgr5 valueMgr = (IEdmVariableMgr5)m_vault;
-            IEdmPos5 oPos = valueMgr.GetFirstVariablePosition();
+            IEdmVariableMgr5 variableMgr = (IEdmVariableMgr5)m_vault;
+            IEdmPos5 oPos = variableMgr.GetFirstVariablePosition();
             while (!oPos.IsNull)
             {
-                IEdmVariable5 var = valueMgr.GetNextVariable(oPos);
+                IEdmVariable5 var = variableMgr.GetNextVariable(oPos);
                 list.Add(var.Name);
             }
             // Sorting first lets HandleVariable group names by first letter in one pass.
@@ -165,8 +165,8 @@ namespace BRIMENIX.Task.Office2PDF.UI
             // settings for the checkin version of the add-in
             if (ChangeOutputPath)
             {
-                Sec_ouptup_groupBox.Visible = false;
-                chBox_ChangeOuputPath.Visible = false;
+                Sec_output_groupBox.Visible = false;
+                chBox_ChangeOutputPath.Visible = false;
                 // In this mode values come from the task instance, not the task properties, and
                 // the secondary path and change-path option are hidden.
                 IEdmTaskInstance poTaskOutputFileSetting = poCmd.mpoExtra as IEdmTaskInstance;
@@ -213,7 +213,7 @@ namespace BRIMENIX.Task.Office2PDF.UI
                 rBtnNewVersion.Checked = true;
 
             chBox_CreateReference.Checked = bool_createReference;
-            chBox_ChangeOuputPath.Checked = change_output_path;
+            chBox_ChangeOutputPath.Checked = change_output_path;
 
             logFolderTextBox.Text = errorLogPath;
 
@@ -222,9 +222,9 @@ namespace BRIMENIX.Task.Office2PDF.UI
             {
                 this.outputSettings.Text = TranslationForm.GetString(100, "Primary output path");
                 this.OutputPath.Text = TranslationForm.GetString(101, "Default path:");
-                this.chBox_ChangeOuputPath.Text = TranslationForm.GetString(102, "Allow the user to change the output path");
+                this.chBox_ChangeOutputPath.Text = TranslationForm.GetString(102, "Allow the user to change the output path");
 
-                this.Sec_ouptup_groupBox.Text = TranslationForm.GetString(103, "Secondary output path");
+                this.Sec_output_groupBox.Text = TranslationForm.GetString(103, "Secondary output path");
                 this.SecLabel.Text = TranslationForm.GetString(104, "(Leave this field empty if you only want one copy of the file:)");
 
                 this.chBox_CreateReference.Text = TranslationForm.GetString(105, "Create reference from the destination file to the source file");
