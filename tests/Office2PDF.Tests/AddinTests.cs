@@ -8,7 +8,7 @@ namespace Office2PDF.Tests
     public class AddinTests
     {
         [Fact]
-        public void J1_LoadRegistersNameWithVersionAndFiveHooks()
+        public void LoadRegistersNameWithVersionAndFiveHooks()
         {
             var t = new TestVault();
             Assert.Equal("SWPDFTaskAddIn – 34001", t.Info.mbsAddInName);
@@ -17,7 +17,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J5_OkStoresTheMenuCommandAndSetsItOnTheTask()
+        public void OkStoresTheMenuCommandAndSetsItOnTheTask()
         {
             var t = new TestVault();
             var task = t.Setup();
@@ -30,7 +30,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J5_OkWithCheckedBlankMenuCommandIsCancelled()
+        public void OkWithCheckedBlankMenuCommandIsCancelled()
         {
             var t = new TestVault();
             var task = t.Setup();
@@ -42,7 +42,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J6_LaunchDropsOtherTypesAndFilesNotCheckedInKeepingOrder()
+        public void LaunchDropsOtherTypesAndFilesNotCheckedInKeepingOrder()
         {
             var t = new TestVault();
             var data = new[] { t.AddFile("a.docx"), t.AddFile("notes.txt"), t.AddFile("new.xlsx", checkIn: false), t.AddFile("Sub\\b.DXF") };
@@ -53,7 +53,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J6_LaunchWithNoValidFileIsCancelled()
+        public void LaunchWithNoValidFileIsCancelled()
         {
             var t = new TestVault();
             var data = new[] { t.AddFile("notes.txt"), t.AddFile("new.docx", checkIn: false) };

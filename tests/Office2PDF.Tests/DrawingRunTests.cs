@@ -10,7 +10,7 @@ namespace Office2PDF.Tests
         const string Dxf = "0\nSECTION\n2\nENTITIES\n0\nLINE\n8\n0\n10\n0.0\n20\n0.0\n30\n0.0\n11\n100.0\n21\n50.0\n31\n0.0\n0\nENDSEC\n0\nEOF\n";
 
         [Fact]
-        public void J9_DxfBecomesACheckedInPdf()
+        public void DxfBecomesACheckedInPdf()
         {
             var t = new TestVault();
             t.SetUpType(2);

@@ -15,7 +15,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J7_ScriptMainRunsOncePerFileWithItsPath()
+        public void ScriptMainRunsOncePerFileWithItsPath()
         {
             var t = new TestVault();
             var a = t.AddFile("a.docx");
@@ -32,7 +32,7 @@ End Namespace", a, b);
         }
 
         [Fact]
-        public void J7_CompileErrorIsLoggedWithItsLineForEachFile()
+        public void CompileErrorIsLoggedWithItsLineForEachFile()
         {
             var t = new TestVault();
             string marker = "Undeclared" + Guid.NewGuid().ToString("N");

@@ -32,7 +32,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J11_TextsComeInTheVaultLanguageAndUnknownCodesInEnglish()
+        public void TextsComeInTheVaultLanguageAndUnknownCodesInEnglish()
         {
             using (var key = Registry.CurrentUser.CreateSubKey(VaultKey))
             {

@@ -36,7 +36,7 @@ End Namespace";
         }
 
         [Fact]
-        public void J8_DocumentBecomesACheckedInPdfWithItsFileCardValue()
+        public void DocumentBecomesACheckedInPdfWithItsFileCardValue()
         {
             var t = new TestVault("Project");
             t.SetUpType(1);

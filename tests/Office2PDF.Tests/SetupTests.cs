@@ -18,7 +18,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J2_NewTaskIsGeneralWithMenuCommandAndScriptPages()
+        public void NewTaskIsGeneralWithMenuCommandAndScriptPages()
         {
             var task = new TestVault().Setup();
             Assert.Equal(new[] { "Menu Command", "Script" }, PageNames(task));
@@ -27,7 +27,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J3_OfficeTaskHasFileCardOutputAndOfficePages()
+        public void OfficeTaskHasFileCardOutputAndOfficePages()
         {
             var t = new TestVault();
             var task = t.Vault.GetTaskProperties();
@@ -39,7 +39,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J4_DrawingTaskHasFileCardOutputAndDrawingPages()
+        public void DrawingTaskHasFileCardOutputAndDrawingPages()
         {
             var t = new TestVault();
             var task = t.Vault.GetTaskProperties();
@@ -81,7 +81,7 @@ namespace Office2PDF.Tests
         }
 
         [Fact]
-        public void J10_DetailsListEachSourceWithItsOutputs()
+        public void DetailsListEachSourceWithItsOutputs()
         {
             var t = new TestVault();
             var run = t.Vault.CreateTaskInstance();
