@@ -428,7 +428,7 @@ namespace BRIMENIX.Task.Office2PDF
             if (endrange_var != null && !string.IsNullOrEmpty(endrange_var.ToString()))
                 endrange = Convert.ToInt32(endrange_var);
 
-            if (user)
+            if (user && type == EdmTaskFileInfo.FileType.Word)
             {
                 var poForm = new ChangeOfficeSetting(type);
                 if (poForm.ShowDialog() == DialogResult.OK)
@@ -504,7 +504,7 @@ namespace BRIMENIX.Task.Office2PDF
             if (endrange_var != null && !string.IsNullOrEmpty(endrange_var.ToString()))
                 endrange = Convert.ToInt32(endrange_var);
 
-            if (user)
+            if (user && type == EdmTaskFileInfo.FileType.Excel)
             {
                 var poForm = new ChangeOfficeSetting(type);
                 if (poForm.ShowDialog() == DialogResult.OK)
@@ -575,7 +575,7 @@ namespace BRIMENIX.Task.Office2PDF
             if (endrange_var != null && !string.IsNullOrEmpty(endrange_var.ToString()))
                 endrange = Convert.ToInt32(endrange_var);
 
-            if (user)
+            if (user && type == EdmTaskFileInfo.FileType.PowerPoint)
             {
                 var poForm = new ChangeOfficeSetting(type);
                 if (poForm.ShowDialog() == DialogResult.OK)
